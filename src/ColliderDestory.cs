@@ -1,0 +1,16 @@
+using UnityEngine;
+
+/// <summary>
+/// Destroys any object entering this trigger whose tag matches one of the listed tags.
+/// </summary>
+public class ColliderDestory : MonoBehaviour {
+	public string[] tags;
+	public ColliderDestory ()
+	{}
+
+	void OnTriggerEnter (Collider other) {
+		foreach(string _tag in tags)
+			if( _tag.ToString() == other.tag.ToString())
+				Destroy(other.gameObject);
+	}
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+/// <summary>
+/// Marks a detector with a colour type; it shares its values with InfoBola but is a separate enum.
+/// </summary>
+public class DetectorBola : MonoBehaviour
+{
+	public DetectorBola.tipoB tipoDetector;
+	
+	public enum tipoB{
+		none,
+		rojo,
+		azul,
+	}
+}

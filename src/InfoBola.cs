@@ -1,0 +1,20 @@
+using UnityEngine;
+
+/// <summary>
+/// Labels a ball with a colour type used for matching.
+/// </summary>
+public class InfoBola : MonoBehaviour {
+
+	public InfoBola.tipoB tipoBall;
+	
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	public enum tipoB{
+		none,
+		rojo,
+		azul,
+	}
+}
