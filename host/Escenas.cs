@@ -30,11 +30,11 @@ public static class Escenas
 
         var marcador = Nuevo("Marcador").AddComponent<Marcador>();
         marcador.highScores = new List<Marcador.ScoreEntry>();
-        marcador.top1text = Texto("Top1", marcador.gameObject, "-");
-        marcador.top2text = Texto("Top2", marcador.gameObject, "-");
-        marcador.top3text = Texto("Top3", marcador.gameObject, "-");
-        marcador.top4text = Texto("Top4", marcador.gameObject, "-");
-        marcador.top5text = Texto("Top5", marcador.gameObject, "-");
+        marcador.top1text = Texto("Top1", marcador.gameObject);
+        marcador.top2text = Texto("Top2", marcador.gameObject);
+        marcador.top3text = Texto("Top3", marcador.gameObject);
+        marcador.top4text = Texto("Top4", marcador.gameObject);
+        marcador.top5text = Texto("Top5", marcador.gameObject);
     }
 
     static void Menu()
