@@ -42,8 +42,7 @@ namespace UnityEngine
     {
         public AudioClip clip;
         public bool mute;
-        public bool isPlaying { get; private set; }
-        public void Play() => isPlaying = true;
+        public void Play() { }
     }
 
     public class Animator : Component
