@@ -43,15 +43,15 @@ public static class Programa
                     boton.onClick.Invoke();
                     break;
                 }
-                foreach (var h in objeto?.GetComponents<IPointerDownHandler>() ?? new IPointerDownHandler[0]) h.OnPointerDown(datos);
-                foreach (var h in objeto?.GetComponents<IPointerUpHandler>() ?? new IPointerUpHandler[0]) h.OnPointerUp(datos);
+                foreach (var h in Manejadores<IPointerDownHandler>(objeto)) h.OnPointerDown(datos);
+                foreach (var h in Manejadores<IPointerUpHandler>(objeto)) h.OnPointerUp(datos);
                 break;
             case "drag":
                 Input.mousePosition = new Vector3(Numero(p[2]), Numero(p[3]), 0);
-                foreach (var h in Buscar(p[1])?.GetComponents<IDragHandler>() ?? new IDragHandler[0]) h.OnDrag(datos);
+                foreach (var h in Manejadores<IDragHandler>(Buscar(p[1]))) h.OnDrag(datos);
                 break;
             case "release":
-                foreach (var h in Buscar(p[1])?.GetComponents<IPointerUpHandler>() ?? new IPointerUpHandler[0]) h.OnPointerUp(datos);
+                foreach (var h in Manejadores<IPointerUpHandler>(Buscar(p[1]))) h.OnPointerUp(datos);
                 break;
             case "swipe":
                 Input.touches = new[] { new Touch { phase = TouchPhase.Began, position = new Vector2(Numero(p[1]), 0) } };
@@ -82,6 +82,8 @@ public static class Programa
     }
 
     static float Numero(string texto) => float.Parse(texto, CultureInfo.InvariantCulture);
+
+    static T[] Manejadores<T>(GameObject objeto) => objeto?.GetComponents<T>() ?? new T[0];
 
     static GameObject Buscar(string nombre, int n = 1)
     {
