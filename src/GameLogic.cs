@@ -530,6 +530,10 @@ public class GameLogic : MonoBehaviour {
         CancelInvoke("Create");
         CancelInvoke("CambiarVelocidad");
         CancelInvoke("CambiarColor");
+        CancelInvoke("CambiarForma");
+        CancelInvoke("CambiarColorYForma");
+        CancelInvoke("ReducirTamaño");
+        ActualizarPuntuacion();
 
         // Marcador.GuardarPuntuacion reads this text back with int.Parse, so it must stay digits
         // only.

@@ -131,6 +131,11 @@ public class TrabajosTests : IDisposable
         Assert.Equal(("04 sec", "000000"), (Texto("Reloj"), Texto("Puntuacion")));
         Assert.True(Obj("Sistema").GetComponent<Rigidbody2D>().velocity.y > 30);
         Assert.NotEqual(40, Obj("PanelColor").transform.localScale.x);
+        // After the round the target stays white, still and at scale 40.
+        for (int i = 0; i < 80; i++) Run("enter Quemador " + gota.Replace("(Clone)", ""));
+        var sprite = Panel.sprite;
+        Run("wait 5");
+        Assert.Equal((true, Color.white, sprite, 40f), (Obj("GameOver").activeSelf, Panel.color, Panel.sprite, Obj("PanelColor").transform.localScale.x));
     }
 
     [Fact]
@@ -143,7 +148,13 @@ public class TrabajosTests : IDisposable
         Run("wait 0.4");
         Assert.Equal("000001", Texto("Puntuacion"));
         Assert.All(Enumerable.Range(19, 21), i => Assert.Equal(Color.green, Imagen("Vida" + i)));
-        Perder();
+        // Down to 1 health, then a point and the last health in one frame: the final score counts it.
+        for (int i = 0; i < 13; i++) Tocar(false);
+        Func<bool, List<int>> indices = acierta => Enumerable.Range(0, Gotas.Count).Where(i => Gotas[i].GetComponent<SpriteRenderer>().color.Equals(Panel.color) == acierta).ToList();
+        for (int i = 0; i < 100 && (indices(true).Count < 1 || indices(false).Count < 2); i++) Run("wait 0.1");
+        var (acierto, fallos) = (indices(true), indices(false));
+        Run("click GotaColor(Clone) " + (acierto[0] + 1), "click GotaColor(Clone) " + (fallos[0] + 1), "click GotaColor(Clone) " + (fallos[1] + 1));
+        Assert.Equal((true, "000002"), (Obj("GameOver").activeSelf, Texto("PuntuacionFinal")));
         Assert.False(Obj("Pausa").activeSelf);
     }
 
