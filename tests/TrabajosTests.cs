@@ -47,6 +47,7 @@ public class TrabajosTests : IDisposable
     static string Texto(string nombre) => Obj(nombre).GetComponent<Text>().text;
     static Color Imagen(string nombre) => Obj(nombre).GetComponent<Image>().color;
     static SpriteRenderer Panel => Obj("PanelColor").GetComponent<SpriteRenderer>();
+    static bool Acierta(GameObject gota) => gota.GetComponent<SpriteRenderer>().color.Equals(Panel.color);
     static List<GameObject> Gotas => Motor.objetos.Where(o => o.activeInHierarchy && o.name.StartsWith("Gota") && o.name.EndsWith("(Clone)")).ToList();
 
     void Abrir()
@@ -66,7 +67,7 @@ public class TrabajosTests : IDisposable
     static void Tocar(bool acierta)
     {
         GameObject gota = null;
-        for (int i = 0; i < 100 && (gota = Gotas.FirstOrDefault(g => g.GetComponent<SpriteRenderer>().color.Equals(Panel.color) == acierta)) == null; i++)
+        for (int i = 0; i < 100 && (gota = Gotas.FirstOrDefault(g => Acierta(g) == acierta)) == null; i++)
             Run("wait 0.1");
         Assert.NotNull(gota);
         Run("click " + gota.name + " " + (Gotas.IndexOf(gota) + 1), "wait 0.02");
@@ -150,7 +151,7 @@ public class TrabajosTests : IDisposable
         Assert.All(Enumerable.Range(19, 21), i => Assert.Equal(Color.green, Imagen("Vida" + i)));
         // Down to 1 health, then a point and the last health in one frame: the final score counts it.
         for (int i = 0; i < 13; i++) Tocar(false);
-        Func<bool, List<int>> indices = acierta => Enumerable.Range(0, Gotas.Count).Where(i => Gotas[i].GetComponent<SpriteRenderer>().color.Equals(Panel.color) == acierta).ToList();
+        Func<bool, List<int>> indices = acierta => Gotas.Select((g, i) => (g, i)).Where(p => Acierta(p.g) == acierta).Select(p => p.i).ToList();
         for (int i = 0; i < 100 && (indices(true).Count < 1 || indices(false).Count < 2); i++) Run("wait 0.1");
         var (acierto, fallos) = (indices(true), indices(false));
         Run("click GotaColor(Clone) " + (acierto[0] + 1), "click GotaColor(Clone) " + (fallos[0] + 1), "click GotaColor(Clone) " + (fallos[1] + 1));
