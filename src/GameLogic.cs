@@ -63,7 +63,7 @@ public class GameLogic : MonoBehaviour {
 
     void Awake()
     {
-        MySingleton<Manager>.Instance.gamelogic = this;
+        Manager.Instance.gamelogic = this;
 
         // indexVida is the highest lit segment and tracks vidas - 1 (39 when full).
         indexVida = vidas - 1;
@@ -76,22 +76,22 @@ public class GameLogic : MonoBehaviour {
     void Start()
     {
 
-        if (MySingleton<Manager>.Instance.SCENE_ON.Equals("4Game"))
+        if (Manager.Instance.SCENE_ON.Equals("4Game"))
         {
             Invoke("CambiarColorYForma", .1f);    
         }
-        else if (MySingleton<Manager>.Instance.SCENE_ON.Equals("3Game"))
+        else if (Manager.Instance.SCENE_ON.Equals("3Game"))
         {
             Invoke("CambiarForma", .1f);
             //temas
 
-            if (MySingleton<Manager>.Instance.tema.Equals("tema2"))
+            if (Manager.Instance.tema.Equals("tema2"))
             {
                 // In "3Game" the panel shows palette index 1 while every drop is painted index 0,
                 // so colour never decides a catch there.
                 colorNew = colors2[1];
             }
-            else if (MySingleton<Manager>.Instance.tema.Equals("tema3"))
+            else if (Manager.Instance.tema.Equals("tema3"))
             {
                 colorNew = colors3[1];
             }
@@ -179,7 +179,7 @@ public class GameLogic : MonoBehaviour {
         }
 
 
-        if (MySingleton<Manager>.Instance.SCENE_ON.Equals("4Game"))
+        if (Manager.Instance.SCENE_ON.Equals("4Game"))
         {
 
             drop = Instantiate(objs4[Random.Range(0,objs4.Length)], posicion, Quaternion.identity) as GameObject;
@@ -189,12 +189,12 @@ public class GameLogic : MonoBehaviour {
             drop.GetComponent<SpriteRenderer>().sprite = dropsSprites[Random.Range(0, dropsSprites.Length - 2)];
             //temas
 
-            if (MySingleton<Manager>.Instance.tema.Equals("tema2"))
+            if (Manager.Instance.tema.Equals("tema2"))
             {
                 // Same reduced range as the target colours in CambiarColorYForma.
                 drop.GetComponent<SpriteRenderer>().color = colors2[Random.Range(0, colors2.Length - 2)];
             }
-            else if (MySingleton<Manager>.Instance.tema.Equals("tema3"))
+            else if (Manager.Instance.tema.Equals("tema3"))
             {
                 drop.GetComponent<SpriteRenderer>().color = colors3[Random.Range(0, colors3.Length - 2)];
             }
@@ -204,17 +204,17 @@ public class GameLogic : MonoBehaviour {
             }
             
         }
-        else if (MySingleton<Manager>.Instance.SCENE_ON.Equals("3Game"))
+        else if (Manager.Instance.SCENE_ON.Equals("3Game"))
         {
             
             drop = Instantiate(objs3[Random.Range(0,objs3.Length)], posicion, Quaternion.identity) as GameObject;
             // In "3Game" every sprite can appear, matching CambiarForma.
             drop.GetComponent<SpriteRenderer>().sprite = dropsSprites[Random.Range(0, dropsSprites.Length)];
-            if (MySingleton<Manager>.Instance.tema.Equals("tema2"))
+            if (Manager.Instance.tema.Equals("tema2"))
             {
                 drop.GetComponent<SpriteRenderer>().color = colors2[0];
             }
-            else if (MySingleton<Manager>.Instance.tema.Equals("tema3"))
+            else if (Manager.Instance.tema.Equals("tema3"))
             {
                 drop.GetComponent<SpriteRenderer>().color = colors3[0];
             }
@@ -229,11 +229,11 @@ public class GameLogic : MonoBehaviour {
 
 
             drop = Instantiate(objs2[0], posicion, Quaternion.identity) as GameObject;
-            if (MySingleton<Manager>.Instance.tema.Equals("tema2"))
+            if (Manager.Instance.tema.Equals("tema2"))
             {
                 drop.GetComponent<SpriteRenderer>().color = colors2[Random.Range(0, colors2.Length)];
             }
-            else if (MySingleton<Manager>.Instance.tema.Equals("tema3"))
+            else if (Manager.Instance.tema.Equals("tema3"))
             {
                 drop.GetComponent<SpriteRenderer>().color = colors3[Random.Range(0, colors3.Length)];
             }
@@ -277,11 +277,11 @@ public class GameLogic : MonoBehaviour {
 
         do
         {
-            if (MySingleton<Manager>.Instance.tema.Equals("tema2"))
+            if (Manager.Instance.tema.Equals("tema2"))
             {
                 colorNew = colors2[Random.Range(0, colors2.Length)];
             }
-            else if (MySingleton<Manager>.Instance.tema.Equals("tema3"))
+            else if (Manager.Instance.tema.Equals("tema3"))
             {
                 colorNew = colors3[Random.Range(0, colors3.Length)];
             }
@@ -327,11 +327,11 @@ public class GameLogic : MonoBehaviour {
 
         do
         {
-            if (MySingleton<Manager>.Instance.tema.Equals("tema2"))
+            if (Manager.Instance.tema.Equals("tema2"))
             {
                 colorNew = colors2[Random.Range(0, colors2.Length - 2)];
             }
-            else if (MySingleton<Manager>.Instance.tema.Equals("tema3"))
+            else if (Manager.Instance.tema.Equals("tema3"))
             {
                 colorNew = colors3[Random.Range(0, colors3.Length - 2)];
             }
@@ -537,10 +537,10 @@ public class GameLogic : MonoBehaviour {
 
         // Marcador.GuardarPuntuacion reads this text back with int.Parse, so it must stay digits
         // only.
-        MySingleton<Manager>.Instance.guiGamelogic.ScorePlayerGO.text = puntuacionText.text.ToString();
+        Manager.Instance.guiGamelogic.ScorePlayerGO.text = puntuacionText.text.ToString();
 
         // "AAA" is used when no name has been saved.
-        MySingleton<Manager>.Instance.guiGamelogic.NamePlayerGO.text = MySingleton<Manager>.Instance.settingsManager.GetPlayerPrefString("namePlayer", "AAA");
+        Manager.Instance.guiGamelogic.NamePlayerGO.text = Manager.Instance.settingsManager.GetPlayerPrefString("namePlayer", "AAA");
 
         PanelColor.transform.localScale = new Vector3(40, 40, 0);
         PanelColor.GetComponent<SpriteRenderer>().color = Color.white;

@@ -45,7 +45,7 @@ public class Marcador : MonoBehaviour {
     // Use this for initialization
     void Awake()
     {
-        MySingleton<Manager>.Instance.Marcador = this;
+        Manager.Instance.Marcador = this;
         DontDestroyOnLoad(this.gameObject);
         CargarPuntuaciones();
         MostrarTop5();
@@ -106,10 +106,10 @@ public class Marcador : MonoBehaviour {
     public void GuardarPuntuacion()
     {
 
-        nombre = MySingleton<Manager>.Instance.guiGamelogic.NamePlayerGO.text.ToString();
+        nombre = Manager.Instance.guiGamelogic.NamePlayerGO.text.ToString();
 
         // Text such as "000042" parses to 42.
-        puntuacion = int.Parse(MySingleton<Manager>.Instance.guiGamelogic.ScorePlayerGO.text.ToString());
+        puntuacion = int.Parse(Manager.Instance.guiGamelogic.ScorePlayerGO.text.ToString());
 
         if (!string.IsNullOrEmpty(nombre))
         {

@@ -12,7 +12,7 @@ public class MuteSound : MonoBehaviour
     {
         
         // Only 1 mutes; any other value unmutes. The value is read once at Start.
-        m = MySingleton<Manager>.Instance.mute;
+        m = Manager.Instance.mute;
 
         if (m.Equals(1))
         {

@@ -7,10 +7,10 @@ public class SettingsManager : MonoBehaviour
     {
         // Copies saved settings into Manager with defaults "normal", "tema1" and 0. Any tema other
         // than "tema2" or "tema3" uses the default palette in GameLogic.
-        MySingleton<Manager>.Instance.settingsManager = this;
-        MySingleton<Manager>.Instance.dificultad = GetPlayerPrefString("dificultad", "normal");
-        MySingleton<Manager>.Instance.tema = GetPlayerPrefString("tema", "tema1");
-        MySingleton<Manager>.Instance.mute = GetPlayerPrefInt("mute", 0);
+        Manager.Instance.settingsManager = this;
+        Manager.Instance.dificultad = GetPlayerPrefString("dificultad", "normal");
+        Manager.Instance.tema = GetPlayerPrefString("tema", "tema1");
+        Manager.Instance.mute = GetPlayerPrefInt("mute", 0);
     }
     
     public float GetPlayerPrefFloat(string key, float defaultValue)
