@@ -45,13 +45,13 @@ public class GUIGameLogic : MonoBehaviour {
             // no board here.
             switch (Manager.Instance.SCENE_ON)
             {
-                case "2Game":
+                case Manager.SCENE_GAME1:
                     Manager.Instance.Marcador.MarcadorAUsar(2);
                     break;
-                case "3Game":
+                case Manager.SCENE_GAME2:
                     Manager.Instance.Marcador.MarcadorAUsar(3);
                     break;
-                case "4Game":
+                case Manager.SCENE_GAME3:
                     Manager.Instance.Marcador.MarcadorAUsar(4);
                     break;
             }
@@ -121,8 +121,8 @@ public class GUIGameLogic : MonoBehaviour {
 
     public void Cargar1()
     {
-        Manager.Instance.SCENE_ON = "1Menu";
-        Application.LoadLevel("1Menu");
+        Manager.Instance.SCENE_ON = Manager.SCENE_MENU;
+        Application.LoadLevel(Manager.SCENE_MENU);
     }
     public void CargarAgain()
     {

@@ -76,11 +76,11 @@ public class GameLogic : MonoBehaviour {
     void Start()
     {
 
-        if (Manager.Instance.SCENE_ON.Equals("4Game"))
+        if (Manager.Instance.SCENE_ON.Equals(Manager.SCENE_GAME3))
         {
             Invoke("CambiarColorYForma", .1f);    
         }
-        else if (Manager.Instance.SCENE_ON.Equals("3Game"))
+        else if (Manager.Instance.SCENE_ON.Equals(Manager.SCENE_GAME2))
         {
             Invoke("CambiarForma", .1f);
             //temas
@@ -179,7 +179,7 @@ public class GameLogic : MonoBehaviour {
         }
 
 
-        if (Manager.Instance.SCENE_ON.Equals("4Game"))
+        if (Manager.Instance.SCENE_ON.Equals(Manager.SCENE_GAME3))
         {
 
             drop = Instantiate(objs4[Random.Range(0,objs4.Length)], posicion, Quaternion.identity) as GameObject;
@@ -204,7 +204,7 @@ public class GameLogic : MonoBehaviour {
             }
             
         }
-        else if (Manager.Instance.SCENE_ON.Equals("3Game"))
+        else if (Manager.Instance.SCENE_ON.Equals(Manager.SCENE_GAME2))
         {
             
             drop = Instantiate(objs3[Random.Range(0,objs3.Length)], posicion, Quaternion.identity) as GameObject;

@@ -3,8 +3,7 @@ using UnityEngine.SceneManagement;
 
 
 /// <summary>
-/// Kept across scene loads. GameLogic compares SCENE_ON with the literals "3Game" and "4Game", so
-/// those must match SCENE_GAME2 and SCENE_GAME3.
+/// Kept across scene loads.
 /// </summary>
 public class Manager : MySingleton<Manager>
 {
