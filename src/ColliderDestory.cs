@@ -5,12 +5,10 @@ using UnityEngine;
 /// </summary>
 public class ColliderDestory : MonoBehaviour {
 	public string[] tags;
-	public ColliderDestory ()
-	{}
 
 	void OnTriggerEnter (Collider other) {
 		foreach(string _tag in tags)
-			if( _tag.ToString() == other.tag.ToString())
+			if( _tag == other.tag)
 				Destroy(other.gameObject);
 	}
 }

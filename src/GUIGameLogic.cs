@@ -30,8 +30,7 @@ public class GUIGameLogic : MonoBehaviour {
     public void AbrirTeclado()
     {
         // Empties the name so that GUITeclado keys can append up to three letters.
-        string clean = "";
-        NamePlayerGO.text = clean.ToString();
+        NamePlayerGO.text = "";
         Teclado.SetActive(true);
         PlayButtonAudio();
     }

@@ -10,10 +10,10 @@ public class GUITeclado : MonoBehaviour {
     /// </summary>
     public void OnClick()
     {
-        namePlayer = Manager.Instance.guiGamelogic.NamePlayerGO.text.ToString();
+        namePlayer = Manager.Instance.guiGamelogic.NamePlayerGO.text;
         if (namePlayer.Length < 3)
         {
-            Manager.Instance.guiGamelogic.NamePlayerGO.text = namePlayer + GetComponentInChildren<Text>().text.ToString();
+            Manager.Instance.guiGamelogic.NamePlayerGO.text = namePlayer + GetComponentInChildren<Text>().text;
         }
     }
 }

@@ -537,7 +537,7 @@ public class GameLogic : MonoBehaviour {
 
         // Marcador.GuardarPuntuacion reads this text back with int.Parse, so it must stay digits
         // only.
-        Manager.Instance.guiGamelogic.ScorePlayerGO.text = puntuacionText.text.ToString();
+        Manager.Instance.guiGamelogic.ScorePlayerGO.text = puntuacionText.text;
 
         // "AAA" is used when no name has been saved.
         Manager.Instance.guiGamelogic.NamePlayerGO.text = Manager.Instance.settingsManager.GetPlayerPrefString("namePlayer", "AAA");

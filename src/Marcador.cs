@@ -106,10 +106,10 @@ public class Marcador : MonoBehaviour {
     public void GuardarPuntuacion()
     {
 
-        nombre = Manager.Instance.guiGamelogic.NamePlayerGO.text.ToString();
+        nombre = Manager.Instance.guiGamelogic.NamePlayerGO.text;
 
         // Text such as "000042" parses to 42.
-        puntuacion = int.Parse(Manager.Instance.guiGamelogic.ScorePlayerGO.text.ToString());
+        puntuacion = int.Parse(Manager.Instance.guiGamelogic.ScorePlayerGO.text);
 
         if (!string.IsNullOrEmpty(nombre))
         {
@@ -154,30 +154,30 @@ public class Marcador : MonoBehaviour {
 
                 case 1:
 
-                    top1text.text = highScores[0].name.ToString() + " - " + highScores[0].score;
+                    top1text.text = highScores[0].name + " - " + highScores[0].score;
 
                     break;
                 case 2:
-                    top1text.text = highScores[0].name.ToString() + " - " + highScores[0].score;
-                    top2text.text = highScores[1].name.ToString() + " - " + highScores[1].score;
+                    top1text.text = highScores[0].name + " - " + highScores[0].score;
+                    top2text.text = highScores[1].name + " - " + highScores[1].score;
                     break;
                 case 3:
-                    top1text.text = highScores[0].name.ToString() + " - " + highScores[0].score;
-                    top2text.text = highScores[1].name.ToString() + " - " + highScores[1].score;
-                    top3text.text = highScores[2].name.ToString() + " - " + highScores[2].score;
+                    top1text.text = highScores[0].name + " - " + highScores[0].score;
+                    top2text.text = highScores[1].name + " - " + highScores[1].score;
+                    top3text.text = highScores[2].name + " - " + highScores[2].score;
                     break;
                 case 4:
-                    top1text.text = highScores[0].name.ToString() + " - " + highScores[0].score;
-                    top2text.text = highScores[1].name.ToString() + " - " + highScores[1].score;
-                    top3text.text = highScores[2].name.ToString() + " - " + highScores[2].score;
-                    top4text.text = highScores[3].name.ToString() + " - " + highScores[3].score;
+                    top1text.text = highScores[0].name + " - " + highScores[0].score;
+                    top2text.text = highScores[1].name + " - " + highScores[1].score;
+                    top3text.text = highScores[2].name + " - " + highScores[2].score;
+                    top4text.text = highScores[3].name + " - " + highScores[3].score;
                     break;
                 default:
-                    top1text.text = highScores[0].name.ToString() + " - " + highScores[0].score;
-                    top2text.text = highScores[1].name.ToString() + " - " + highScores[1].score;
-                    top3text.text = highScores[2].name.ToString() + " - " + highScores[2].score;
-                    top4text.text = highScores[3].name.ToString() + " - " + highScores[3].score;
-                    top5text.text = highScores[4].name.ToString() + " - " + highScores[4].score;
+                    top1text.text = highScores[0].name + " - " + highScores[0].score;
+                    top2text.text = highScores[1].name + " - " + highScores[1].score;
+                    top3text.text = highScores[2].name + " - " + highScores[2].score;
+                    top4text.text = highScores[3].name + " - " + highScores[3].score;
+                    top5text.text = highScores[4].name + " - " + highScores[4].score;
                     break;
             }
 
