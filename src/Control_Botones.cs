@@ -22,8 +22,8 @@ public class Control_Botones : MonoBehaviour
 		Escena2,
 	}
 	public string escenaLoad;
-	public Control_Botones.tipoEscena escena;
-	public Control_Botones.tipoBoton boton;
+	public tipoEscena escena;
+	public tipoBoton boton;
 	
 	// Use this for initialization
 	void Start ()

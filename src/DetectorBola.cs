@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class DetectorBola : MonoBehaviour
 {
-	public DetectorBola.tipoB tipoDetector;
+	public tipoB tipoDetector;
 	
 	public enum tipoB{
 		none,

@@ -22,7 +22,7 @@ public class DropLogicColor : MonoBehaviour , IPointerDownHandler, IPointerUpHan
     /// </summary>
     private void dropPulsada()
     {
-        if (Manager.Instance.gamelogic.colorActual.Equals((transform.GetComponent<SpriteRenderer>()).color))
+        if (Manager.Instance.gamelogic.colorActual.Equals(transform.GetComponent<SpriteRenderer>().color))
         {
             Manager.Instance.gamelogic.SubirVida();
         }

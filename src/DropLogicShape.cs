@@ -23,7 +23,7 @@ public class DropLogicShape : MonoBehaviour, IPointerDownHandler, IPointerUpHand
     /// </summary>
     private void dropPulsada()
     {
-        if (Manager.Instance.gamelogic.formaActual.Equals((transform.GetComponent<SpriteRenderer>()).sprite))
+        if (Manager.Instance.gamelogic.formaActual.Equals(transform.GetComponent<SpriteRenderer>().sprite))
         {
             Manager.Instance.gamelogic.SubirVida();
         }

@@ -23,8 +23,8 @@ public class DropLogicShapeAndColor : MonoBehaviour, IPointerDownHandler, IPoint
     /// </summary>
     private void dropPulsada()
     {
-        if (Manager.Instance.gamelogic.colorActual.Equals((transform.GetComponent<SpriteRenderer>()).color)
-            && Manager.Instance.gamelogic.formaActual.Equals((transform.GetComponent<SpriteRenderer>()).sprite))
+        if (Manager.Instance.gamelogic.colorActual.Equals(transform.GetComponent<SpriteRenderer>().color)
+            && Manager.Instance.gamelogic.formaActual.Equals(transform.GetComponent<SpriteRenderer>().sprite))
         {
             Manager.Instance.gamelogic.SubirVida();
         }

@@ -125,7 +125,7 @@ public class GUIGameLogic : MonoBehaviour {
     }
     public void CargarAgain()
     {
-        Application.LoadLevel((Manager.Instance.SCENE_ON));
+        Application.LoadLevel(Manager.Instance.SCENE_ON);
     }
 
     public void PlayButtonAudio()

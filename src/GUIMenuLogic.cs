@@ -121,7 +121,7 @@ public class GUIMenuLogic : MonoBehaviour {
     {
         // mute is an int flag kept in PlayerPrefs, where 1 means muted. Any value other than 1
         // counts as unmuted and becomes 1.
-        if(Manager.Instance.mute .Equals( 1))
+        if(Manager.Instance.mute.Equals(1))
         {
             Manager.Instance.mute = 0;
             Manager.Instance.settingsManager.SetPlayerPrefInt("mute",0);

@@ -182,7 +182,7 @@ public class GameLogic : MonoBehaviour {
         if (Manager.Instance.SCENE_ON.Equals(Manager.SCENE_GAME3))
         {
 
-            drop = Instantiate(objs4[Random.Range(0,objs4.Length)], posicion, Quaternion.identity) as GameObject;
+            drop = Instantiate(objs4[Random.Range(0,objs4.Length)], posicion, Quaternion.identity);
             // The integer Random.Range excludes its upper bound, so the last two sprites never
             // appear. CambiarColorYForma draws targets from the same reduced range, which keeps
             // drops and target in one set.
@@ -207,7 +207,7 @@ public class GameLogic : MonoBehaviour {
         else if (Manager.Instance.SCENE_ON.Equals(Manager.SCENE_GAME2))
         {
             
-            drop = Instantiate(objs3[Random.Range(0,objs3.Length)], posicion, Quaternion.identity) as GameObject;
+            drop = Instantiate(objs3[Random.Range(0,objs3.Length)], posicion, Quaternion.identity);
             // In "3Game" every sprite can appear, matching CambiarForma.
             drop.GetComponent<SpriteRenderer>().sprite = dropsSprites[Random.Range(0, dropsSprites.Length)];
             if (Manager.Instance.tema.Equals("tema2"))
@@ -228,7 +228,7 @@ public class GameLogic : MonoBehaviour {
         {
 
 
-            drop = Instantiate(objs2[0], posicion, Quaternion.identity) as GameObject;
+            drop = Instantiate(objs2[0], posicion, Quaternion.identity);
             if (Manager.Instance.tema.Equals("tema2"))
             {
                 drop.GetComponent<SpriteRenderer>().color = colors2[Random.Range(0, colors2.Length)];

@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class InfoBola : MonoBehaviour {
 
-	public InfoBola.tipoB tipoBall;
+	public tipoB tipoBall;
 	
 	// Use this for initialization
 	void Start () {

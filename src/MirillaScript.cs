@@ -84,16 +84,16 @@ public class MirillaScript : MonoBehaviour, IPointerDownHandler, IPointerUpHandl
 	/// </summary>
 	public void DisparoRapido(){
 		if (draggingItem) {
-			clonefire = Instantiate (bala, arma1.transform.position, arma1.transform.rotation) as GameObject;
-			clonefire2 = Instantiate (bala, arma2.transform.position, arma2.transform.rotation) as GameObject;
+			clonefire = Instantiate (bala, arma1.transform.position, arma1.transform.rotation);
+			clonefire2 = Instantiate (bala, arma2.transform.position, arma2.transform.rotation);
 			clonefire.GetComponent<Rigidbody>().AddRelativeForce (new Vector3 (0, 0, 3000), ForceMode.Impulse);
 			clonefire2.GetComponent<Rigidbody>().AddRelativeForce (new Vector3 (0, 0, 3000), ForceMode.Impulse);
 		}
 	}
 	public void DisparoLento(){
 		if (draggingItem) {
-			clonefire = Instantiate (bala, arma1.transform.position, arma1.transform.rotation) as GameObject;
-			clonefire2 = Instantiate (bala, arma2.transform.position, arma2.transform.rotation) as GameObject;
+			clonefire = Instantiate (bala, arma1.transform.position, arma1.transform.rotation);
+			clonefire2 = Instantiate (bala, arma2.transform.position, arma2.transform.rotation);
 			clonefire.GetComponent<Rigidbody>().AddRelativeForce (new Vector3 (0, 0, 3000), ForceMode.Impulse);
 			clonefire2.GetComponent<Rigidbody>().AddRelativeForce (new Vector3 (0, 0, 3000), ForceMode.Impulse);
 		}

@@ -19,5 +19,5 @@ public class Traductor : MonoBehaviour {
 		Yes,
 		Idioma,
 	}
-	public Traductor.clave key;
+	public clave key;
 }
