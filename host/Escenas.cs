@@ -83,8 +83,8 @@ public static class Escenas
         logica.objs2 = new[] { Gota<DropLogicColor>("GotaColor", logica.dropsSprites[0]) };
         logica.objs3 = new[] { Gota<DropLogicShape>("GotaForma", logica.dropsSprites[0]) };
         logica.objs4 = new[] { Gota<DropLogicShapeAndColor>("GotaFormaColor", logica.dropsSprites[0]) };
-        Nuevo("Quemador").AddComponent<Barreras>().tipo = Barreras.en.quemador;
-        Nuevo("Destructor").AddComponent<Barreras>().tipo = Barreras.en.destructor;
+        Nuevo("Quemador").AddComponent<Barreras>().tipo = Barreras.tipoBarrera.quemador;
+        Nuevo("Destructor").AddComponent<Barreras>().tipo = Barreras.tipoBarrera.destructor;
 
         var canvas = Nuevo("Canvas", null, typeof(RectTransform), typeof(Canvas));
         logica.TimeText = Texto("Reloj", canvas, "00 sec");

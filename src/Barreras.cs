@@ -2,8 +2,8 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 
 public class Barreras : MonoBehaviour {
-    public enum en { destructor, quemador }
-    public en tipo;
+    public enum tipoBarrera { destructor, quemador }
+    public tipoBarrera tipo;
     private int escudo;
     private int escudoActual;
 
@@ -19,11 +19,11 @@ public class Barreras : MonoBehaviour {
     /// </summary>
     public void OnTriggerEnter2D(Collider2D col)
     {
-        if (tipo.Equals(en.destructor))
+        if (tipo.Equals(tipoBarrera.destructor))
         {
             Destroy(col.gameObject);
         }
-        if (tipo.Equals(en.quemador))
+        if (tipo.Equals(tipoBarrera.quemador))
         {
             escudoActual--;
             col.gameObject.GetComponent<SpriteRenderer>().color = new Color32(69, 69, 69, 186);

@@ -34,7 +34,7 @@ public class GameLogic : MonoBehaviour {
     public Transform VIzquierda;
     public Transform VDerecha;
     private Vector3 posicion;
-    private float n;
+    private float traslacion;
     private int indexVida;
     //Crono
     public Text TimeText;
@@ -166,15 +166,15 @@ public class GameLogic : MonoBehaviour {
     {
 
         //Generar posición
-        n = Random.Range(-traslacionMax, traslacionMax);
+        traslacion = Random.Range(-traslacionMax, traslacionMax);
         // 1 spreads drops along x, 2 along y.
         switch (ejeMov)
         {
             case 1:
-                posicion = sistema.position + new Vector3(n, 0, 0);
+                posicion = sistema.position + new Vector3(traslacion, 0, 0);
                 break;
             case 2:
-                posicion = sistema.position + new Vector3(0, n, 0);
+                posicion = sistema.position + new Vector3(0, traslacion, 0);
                 break;
         }
 

@@ -188,7 +188,7 @@ public class Marcador : MonoBehaviour {
     public void GuardarPuntuaciones()
     {
         // OrderByDescending is stable, so an equal score stays behind entries already present.
-        highScores = highScores.OrderByDescending(ScoreEntry => ScoreEntry.score).ToList();
+        highScores = highScores.OrderByDescending(entry => entry.score).ToList();
         ScoreList list = new ScoreList { entries = highScores };
         PlayerPrefs.SetString(stringPPHighscores, JsonUtility.ToJson(list));
     }
