@@ -54,18 +54,14 @@ public class GUIMenuLogic : MonoBehaviour {
 
     public void OpenPlayStore()
     {
-        string PlayStorePublishName =
-        "Sample+Games";
+        string PlayStorePublishName = "Sample+Games";
         Application.OpenURL("https://play.google.com/store/apps/developer?id=" + PlayStorePublishName);
         PlaySoundButton();
     }
 
     public void ActivateInstructions()
     {
-        if (
-            !Canvas.GetComponent<Animator>().GetBool("Instructions")
-
-            )
+        if (!Canvas.GetComponent<Animator>().GetBool("Instructions"))
         {
             Canvas.GetComponent<Animator>().SetBool("Instructions", true);
         }
@@ -78,10 +74,7 @@ public class GUIMenuLogic : MonoBehaviour {
 
     public void ActivateSettings()
     {
-        if (
-            !Canvas.GetComponent<Animator>().GetBool("Settings")
-
-            )
+        if (!Canvas.GetComponent<Animator>().GetBool("Settings"))
         {
             Canvas.GetComponent<Animator>().SetBool("Settings", true);
         }
@@ -95,10 +88,7 @@ public class GUIMenuLogic : MonoBehaviour {
 
     public void ActivateTheme()
     {
-        if (
-            !Canvas.GetComponent<Animator>().GetBool("Themes")
-
-            )
+        if (!Canvas.GetComponent<Animator>().GetBool("Themes"))
         {
             Canvas.GetComponent<Animator>().SetBool("Themes", true);
         }
